@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class ParticleSortLayerScript : MonoBehaviour {
+	
+	/// <summary>
+	/// Puts the particles on the Foreground layer at order 5 so they draw above sprites.
+	/// </summary>
+	void Start() {
+		
+		((ParticleSystem)this.GetComponent<ParticleSystem>()).GetComponent<Renderer>().sortingLayerName = "Foreground";
+		((ParticleSystem)this.GetComponent<ParticleSystem>()).GetComponent<Renderer>().sortingOrder = 5;
+	}
+	
+	void Update () {
+		
+	}
+}
