@@ -88,6 +88,7 @@ public class GameManager : MonoBehaviour
         bannerView.LoadAd(request);
         // The banner loads at startup but stays hidden until showBanner is called.
         bannerView.Hide();
+        RequestInterstitial();
     }
 
     void RequestInterstitial()
@@ -110,8 +111,14 @@ public class GameManager : MonoBehaviour
 
     public void hideInterstitial()
     {
+        interstitial.Destroy();
+        RequestInterstitial();
     }
     public void showInterstitial()
     {
+        if (interstitial.IsLoaded())
+        {
+            interstitial.Show();
+        }
     }
 }

@@ -2,10 +2,31 @@ using UnityEngine;
 
 public class SelectLevelGroup : MonoBehaviour {
 	GameObject completeLevels;
+	private Vector2 StartPos;
+	private bool swiped;
 
 	// Use this for initialization
 	void Start () {
 		completeLevels= GameObject.Find("completeLevels");
+	}
+
+	// A one-finger drag of more than 20 px, mostly sideways, is one swipe.
+	void Update () {
+		if (Input.touchCount == 1) {
+			Touch touch = Input.GetTouch(0);
+			Vector2 MoveAmount = touch.position - StartPos;
+			if (touch.phase == TouchPhase.Began) {
+				StartPos = touch.position;
+				swiped = false;
+			} else if (touch.phase == TouchPhase.Moved && !swiped && MoveAmount.magnitude > 20f && Mathf.Abs(MoveAmount.x) > Mathf.Abs(MoveAmount.y)) {
+				swiped = true;
+				if (MoveAmount.x < 0) {
+					OnSwipeLeft();
+				} else {
+					OnSwipeRight();
+				}
+			}
+		}
 	}
 
 	/// <summary>

@@ -52,5 +52,19 @@ namespace GoogleMobileAds.Api
             loaded = true;
             Console.WriteLine("[ads] interstitial requested");
         }
+
+        public bool IsLoaded() => loaded && !destroyed;
+
+        public void Show()
+        {
+            shown = true;
+            Console.WriteLine("[ads] interstitial shown");
+        }
+
+        public void Destroy()
+        {
+            destroyed = true;
+            Console.WriteLine(shown ? "[ads] interstitial hidden and destroyed" : "[ads] interstitial destroyed");
+        }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using Player;
 using UnityEngine;
 using Xunit;
@@ -39,12 +38,10 @@ public class Game
 
     public static bool Shown(string name) => Find(name).GetComponent<Renderer>().enabled;
 
-    public static int Count(string text, string part) => text.Split('\n').Count(line => line.Contains(part));
-
     // Level 1 finished with every life: all wood and ice tapped away, the nuke crates on platforms.
     public static readonly string[] FinishLevel1 =
     {
         "tap play", "wait 1", "tap level1", "wait 1", "tap wood1", "tap pfIceSmall", "tap pfIceSmall",
-        "wait 1", "tap pfIceMedium", "tap pfIceMedium", "tap wood2", "wait 3"
+        "wait 1", "tap pfIceMedium", "tap pfIceMedium", "tap wood2", "wait 4.5"
     };
 }

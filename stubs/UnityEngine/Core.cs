@@ -14,7 +14,7 @@ namespace UnityEngine
 
         public virtual string name { get => objectName; set => objectName = value; }
 
-        static bool Alive(Object o) => o is not null && !o.destroyed;
+        static bool Alive(Object o) => o is not null && !o.destroyed && !(o is Component c && c.gameObject.destroyed);
 
         // A destroyed object compares equal to null, as in Unity.
         public static bool operator ==(Object a, Object b) => Alive(a) || Alive(b) ? ReferenceEquals(a, b) : true;
