@@ -6,10 +6,10 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    /// <summary>Orthographic camera; orthographicSize is half the visible height in world units.</summary>
+    /// <summary>Orthographic camera showing 5 world units above and below its centre.</summary>
     public class Camera : Behaviour
     {
-        public float orthographicSize = 5f;
+        internal float orthographicSize = 5f;
 
         public static Camera main =>
             Engine.Active().Where(g => g.tag == "MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c is not null);

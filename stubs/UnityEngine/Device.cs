@@ -39,7 +39,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime => 1f / 60f;
-        public static float time { get; internal set; }
+        internal static float time;
     }
 
     public class WaitForSeconds

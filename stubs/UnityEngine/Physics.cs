@@ -8,9 +8,7 @@ namespace UnityEngine
 {
     public class Rigidbody2D : Component
     {
-        public float gravityScale = 1f, mass = 1f;
-        public Vector2 velocity;
-        internal Vector2 force;
+        internal Vector2 velocity, force;
         internal float rest;
 
         public void AddForce(Vector2 f) => force = force + f;
@@ -47,7 +45,7 @@ namespace UnityEngine
     {
         internal const float step = 0.02f, eps = 0.001f;
         internal static float fixedTime;
-        public static Vector2 gravity = new Vector2(0f, -9.81f);
+        static readonly Vector2 gravity = new Vector2(0f, -9.81f);
         static readonly HashSet<(BoxCollider2D, BoxCollider2D)> contacts = new HashSet<(BoxCollider2D, BoxCollider2D)>();
         static readonly HashSet<(BoxCollider2D, BoxCollider2D)> triggers = new HashSet<(BoxCollider2D, BoxCollider2D)>();
 
@@ -70,7 +68,7 @@ namespace UnityEngine
             foreach (BoxCollider2D c in bodies)
             {
                 Rigidbody2D rb = c.attachedRigidbody;
-                rb.velocity = rb.velocity + (gravity * rb.gravityScale + rb.force * (1f / rb.mass)) * step;
+                rb.velocity = rb.velocity + (gravity + rb.force) * step;
                 rb.force = Vector2.zero;
                 Vector3 before = c.transform.position;
                 Move(c, solids, 1, rb.velocity.y * step);
