@@ -42,9 +42,13 @@ public class MenuTests
         Assert.True(GameState.Instance.getShared());
         Assert.Contains("[audio] options play\n[ads] banner shown", game.Printed());
         Assert.Equal("Options", Engine.SceneName);
+        GameState.Instance.setSoundState(false);
         game.Run("key escape", "tap info", "wait 1");
-        Assert.Contains("[audio] info play\n[ads] banner shown", game.Printed());
+        string printed = game.Printed();
+        Assert.DoesNotContain("[audio] info play", printed);
+        Assert.Contains("[ads] banner shown", printed);
         Assert.Equal("Info", Engine.SceneName);
+        GameState.Instance.setSoundState(true);
         game.Run("key escape", "tap play", "wait 1");
         Assert.Contains("[audio] play play\n[ads] banner hidden", game.Printed());
         Assert.Equal("SelectLevel", Engine.SceneName);
