@@ -7,7 +7,7 @@ using System.Linq;
 namespace UnityEngine
 {
     /// <summary>Orthographic camera showing 5 world units above and below its centre.</summary>
-    public class Camera : Behaviour
+    public class Camera : Component
     {
         internal float orthographicSize = 5f;
 
@@ -38,14 +38,14 @@ namespace UnityEngine
 
     public class ParticleSystem : Component { }
 
-    public class AudioSource : Behaviour
+    public class AudioSource : Component
     {
         public void Play() => Console.WriteLine("[audio] " + name + " play");
         public void Stop() => Console.WriteLine("[audio] " + name + " stop");
     }
 
     /// <summary>Plays a clip's events: at their times, each calls its method on the object by SendMessage.</summary>
-    public class Animation : Behaviour
+    public class Animation : Component
     {
         public bool playAutomatically;
         readonly List<(float time, string method)> events = new List<(float, string)>();
@@ -66,7 +66,7 @@ namespace UnityEngine
         }
     }
 
-    public class GUIText : Behaviour
+    public class GUIText : Component
     {
         public string text = "";
     }
@@ -80,12 +80,12 @@ namespace UnityEngine
 
 namespace UnityEngine.UI
 {
-    public class Text : Behaviour
+    public class Text : Component
     {
         public string text = "";
     }
 
-    public class Button : Behaviour
+    public class Button : Component
     {
         public readonly ButtonClickedEvent onClick = new ButtonClickedEvent();
 

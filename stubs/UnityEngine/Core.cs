@@ -133,7 +133,6 @@ namespace UnityEngine
         public override string name { get => gameObject.name; set => gameObject.name = value; }
 
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
 
         internal virtual Component Clone() => (Component)MemberwiseClone();
     }
@@ -191,7 +190,5 @@ namespace UnityEngine
         }
 
         public Transform FindChild(string name) => children.FirstOrDefault(c => c.name == name);
-
-        internal override Component Clone() => throw new InvalidOperationException();
     }
 }

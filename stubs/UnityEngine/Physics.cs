@@ -17,7 +17,7 @@ namespace UnityEngine
         public bool IsSleeping() => rest >= 0.5f;
     }
 
-    public class Collider2D : Behaviour
+    public class Collider2D : Component
     {
         public bool isTrigger;
         public Rigidbody2D attachedRigidbody => gameObject.components.OfType<Rigidbody2D>().FirstOrDefault();
@@ -58,11 +58,11 @@ namespace UnityEngine
 
         public static Collider2D OverlapPoint(Vector2 point) =>
             Engine.Active().Reverse().SelectMany(g => g.components.OfType<BoxCollider2D>())
-                .FirstOrDefault(c => !c.isTrigger && c.enabled && c.Min(0) <= point.x && point.x <= c.Max(0) && c.Min(1) <= point.y && point.y <= c.Max(1));
+                .FirstOrDefault(c => !c.isTrigger && c.Min(0) <= point.x && point.x <= c.Max(0) && c.Min(1) <= point.y && point.y <= c.Max(1));
 
         internal static void Simulate()
         {
-            List<BoxCollider2D> all = Engine.Active().SelectMany(g => g.components.OfType<BoxCollider2D>()).Where(c => c.enabled).ToList();
+            List<BoxCollider2D> all = Engine.Active().SelectMany(g => g.components.OfType<BoxCollider2D>()).ToList();
             List<BoxCollider2D> solids = all.Where(c => !c.isTrigger).ToList();
             List<BoxCollider2D> bodies = solids.Where(c => c.attachedRigidbody is not null).ToList();
             foreach (BoxCollider2D c in bodies)
