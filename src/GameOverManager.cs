@@ -42,7 +42,7 @@ public class GameOverManager : MonoBehaviour {
 		// Position elements
 		go = GameObject.Find ("mainCamera");
 		go.transform.position = new Vector3(0f, 0f, -10f);
-		go.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+		go.transform.rotation = Quaternion.identity;
 
 		int curLevelIndex = GameObject.Find("background").GetComponent<Level>().levelIndex;
 

@@ -163,6 +163,7 @@ public class GameState : MonoBehaviour {
 
 		// Encode texture into PNG
 		byte[] screenshot = tex.EncodeToPNG();
+		Destroy(tex);
 		
 		// Create a Web Form
 		WWWForm wwwForm = new WWWForm();

@@ -9,7 +9,7 @@ public class LevelComplete : MonoBehaviour {
 
 	void Update () {
 		// Count the input touches
-		if (Input.touchCount == 1) { 
+		if (Input.touchCount == 1 && Input.GetTouch(0).phase == TouchPhase.Began) { 
 			
 			Vector3 wp = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
 			Vector2 touchPos = new Vector2(wp.x, wp.y);

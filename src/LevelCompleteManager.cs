@@ -29,7 +29,7 @@ public class LevelCompleteManager : MonoBehaviour {
 		// Position elements
 		go = GameObject.Find ("mainCamera");
 		go.transform.position = new Vector3(0f, 0f, -10f);
-		go.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+		go.transform.rotation = Quaternion.identity;
 
 		// Save rating
 		if (!shown) {

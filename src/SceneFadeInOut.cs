@@ -38,7 +38,7 @@ public class SceneFadeInOut : MonoBehaviour
         FadeToClear();
 
         // If the texture is almost clear...
-        if (GetComponent<GUITexture>().color.a <= 0.0f)
+        if (GetComponent<GUITexture>().color.a <= 0.05f)
         {
             // ... set the colour to clear and disable the GUITexture.
             GetComponent<GUITexture>().color = Color.clear;

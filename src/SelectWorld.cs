@@ -24,7 +24,7 @@ public class SelectWorld : MonoBehaviour {
 
     void Update()
     {
-        if (Input.touchCount == 1 && locked==false)
+        if (Input.touchCount == 1 && Input.GetTouch(0).phase == TouchPhase.Began && locked==false)
         {
 			Vector3 touchPoint= Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
 			Vector2 touchPos = new Vector2(touchPoint.x, touchPoint.y);

@@ -101,7 +101,8 @@ public class LevelTests
         Assert.NotNull(Game.Find("Effects/pfBonusPoints(Clone)"));
         Assert.Equal(3, GameState.Instance.getLevels()[0].rating);
         Assert.False(GameState.Instance.getLevels()[1].locked);
-        game.Run("tap next", "wait 0.5");
+        printed = game.Run("tap next", "wait 0.5").Printed();
+        Assert.Equal(1, printed.Split("[audio] next play").Length - 1);
         Assert.Equal("level2", Engine.SceneName);
         Assert.Equal("340", Text("ScoreText"));
     }
