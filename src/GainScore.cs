@@ -5,10 +5,10 @@ public class GainScore : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        StartCoroutine(CrateExplode());
+        StartCoroutine(RemovePopup());
 	}
 
-    IEnumerator CrateExplode()
+    IEnumerator RemovePopup()
     {
         // Removes the score popup 0.9 seconds after it appears.
         yield return new WaitForSeconds(0.9f);

@@ -39,7 +39,7 @@ public class GameManager : MonoBehaviour
 
         // Heyzap reports interstitial events as state strings. None of these branches change game
         // state.
-        HZInterstitialAd.AdDisplayListener cai = delegate (string adState, string adTag)
+        HZInterstitialAd.AdDisplayListener displayListener = delegate (string adState, string adTag)
         {
             if (adState.Equals("show"))
             {
@@ -74,7 +74,7 @@ public class GameManager : MonoBehaviour
                 // Audio ad finished.
             }
         };
-        HZInterstitialAd.setDisplayListener(cai);
+        HZInterstitialAd.setDisplayListener(displayListener);
 
         // The menu is loaded only after the ads are set up, and this object carries over into it.
         GameState.Instance.loadLevel(Scenes.MainMenu.ToString());

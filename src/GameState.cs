@@ -19,8 +19,8 @@ public class GameState : MonoBehaviour {
 	private string activeLevel = Scenes.MainMenu.ToString();
 	private int score = 0;
 	private int lives = 3;
-	private bool gg = false; // game over
-	private bool levleComplete = false;
+	private bool gameOver = false;
+	private bool levelComplete = false;
 
 	// Lists
 	private List<LevelModel> levelModelList = new List<LevelModel>();
@@ -256,12 +256,12 @@ public class GameState : MonoBehaviour {
 
 	// End game exit?
 	public bool isGameOver(){
-		return gg;
+		return gameOver;
 	}
 	
 	// Set game over state
 	public void setGameOver(bool value) {
-		gg = value;
+		gameOver = value;
 	}
 
 	public int getLives(){
@@ -289,27 +289,27 @@ public class GameState : MonoBehaviour {
 
 		score = 0;
 
-		gg = false;
-		levleComplete = false;
+		gameOver = false;
+		levelComplete = false;
 		
 		// Reloads activeLevel, which callers may have changed with setLevel beforehand.
 		loadLevel( activeLevel );
 	}
 
 	public bool isLevelComplete() {
-		return levleComplete;
+		return levelComplete;
 	}
 
 	public void setLevelComplete ( bool value ) {
-		levleComplete = value;
+		levelComplete = value;
 	}
 	
 	public void nextLevel() {
 		
 		lives = 3;
 		
-		gg = false;
-		levleComplete = false;
+		gameOver = false;
+		levelComplete = false;
 		
 		loadLevel( activeLevel );
 	}
@@ -317,8 +317,8 @@ public class GameState : MonoBehaviour {
 	public void resetGame () {
 		lives = 3;
 		
-		gg = false;
-		levleComplete = false;
+		gameOver = false;
+		levelComplete = false;
 	}
 
 	/* Game settings */

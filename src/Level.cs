@@ -82,10 +82,10 @@ public class Level : MonoBehaviour {
 			shown = true;
 			GameState.Instance.setLevelComplete(true);
 
-			GameObject gameOver = (GameObject) Resources.Load("pfLevelComplete");
+			GameObject levelComplete = (GameObject) Resources.Load("pfLevelComplete");
 			// Sets the order on the loaded prefab asset, so every later instance inherits it.
-			gameOver.GetComponent<Renderer>().sortingOrder = 50;
-			Instantiate(gameOver, new Vector3(0f, 0f, 0f), Quaternion.Euler (0f, 0f, 0f));
+			levelComplete.GetComponent<Renderer>().sortingOrder = 50;
+			Instantiate(levelComplete, new Vector3(0f, 0f, 0f), Quaternion.Euler (0f, 0f, 0f));
 		}
 	}
 
