@@ -66,10 +66,10 @@ public class GameOverManager : MonoBehaviour {
 			GameObject.Find("pow-md").GetComponent<Animation>().Play ();
 		}
 
-		bestScoreText = GameObject.Find("bestScore").GetComponent<GUIText>() as GUIText;
+		bestScoreText = GameObject.Find("bestScore").GetComponent<GUIText>();
 		bestScoreText.text = "BEST SCORE " + GameState.Instance.getBestScore();
 
-		currentScore = GameObject.Find("currentScore").GetComponent<GUIText>() as GUIText;
+		currentScore = GameObject.Find("currentScore").GetComponent<GUIText>();
 		currentScore.text = "SCORE " + score;
 	}
 

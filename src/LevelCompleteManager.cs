@@ -62,10 +62,10 @@ public class LevelCompleteManager : MonoBehaviour {
 
 			GameObject.Find("levelInfo").GetComponent<GUIText>().text = "LEVEL " + curLevelIndex.ToString();
 
-			bestScoreText = GameObject.Find("bestScore").GetComponent<GUIText>() as GUIText;
+			bestScoreText = GameObject.Find("bestScore").GetComponent<GUIText>();
 			bestScoreText.text = "BEST SCORE " + GameState.Instance.getBestScore();
 			
-			currentScore = GameObject.Find("currentScore").GetComponent<GUIText>() as GUIText;
+			currentScore = GameObject.Find("currentScore").GetComponent<GUIText>();
 			currentScore.text = "SCORE " + score;
 
 			// Show how many lives were lost

@@ -7,8 +7,8 @@ public class ParticleSortLayerScript : MonoBehaviour {
 	/// </summary>
 	void Start() {
 		
-		((ParticleSystem)this.GetComponent<ParticleSystem>()).GetComponent<Renderer>().sortingLayerName = "Foreground";
-		((ParticleSystem)this.GetComponent<ParticleSystem>()).GetComponent<Renderer>().sortingOrder = 5;
+		this.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = "Foreground";
+		this.GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingOrder = 5;
 	}
 	
 	void Update () {

@@ -9,7 +9,7 @@ public class SceneFadeInOut : MonoBehaviour
     void Awake()
     {
         // Set the texture so that it is the the size of the screen and covers it.
-        GetComponent<GUITexture>().pixelInset = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+        GetComponent<GUITexture>().pixelInset = new Rect(0f, 0f, Screen.width, Screen.height);
     }
 
     void Update()
