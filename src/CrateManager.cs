@@ -91,8 +91,7 @@ public class CrateManager : MonoBehaviour
         var bpFx = Resources.Load("Effects/pfCrateExplode") as GameObject;
         // This changes the loaded prefab asset, so every later instance also gets order 25.
         bpFx.GetComponent<Renderer>().sortingOrder = 25;
-        Vector3 v3 = gameObject.transform.position;
-        Instantiate(bpFx, v3, Quaternion.Euler(0f, 0f, 0f));
+        Instantiate(bpFx, gameObject.transform.position, Quaternion.identity);
         // The crate stays briefly after the effect spawns, and isPressed keeps it from scoring
         // twice.
         yield return new WaitForSeconds(0.05f);
@@ -104,8 +103,7 @@ public class CrateManager : MonoBehaviour
         gameObject.transform.FindChild("crack").GetComponent<Renderer>().enabled = true;
         var bpFx = Resources.Load("Effects/pfIceCracked") as GameObject;
         bpFx.GetComponent<Renderer>().sortingOrder = 25;
-        Vector3 v3 = gameObject.transform.position;
-        Instantiate(bpFx, v3, Quaternion.Euler(0f, 0f, 0f));
+        Instantiate(bpFx, gameObject.transform.position, Quaternion.identity);
         yield return new WaitForSeconds(0.01f);
     }
 }

@@ -61,7 +61,7 @@ public class DestroyOffScreen : MonoBehaviour
                             var gameOverObject = Resources.Load("pfGameOver") as GameObject;
                             // This changes the loaded prefab asset, not only this instance.
                             gameOverObject.GetComponent<Renderer>().sortingOrder = 50;
-                            Instantiate(gameOverObject, new Vector3(0f, 0f, 25f), Quaternion.Euler(0f, 0f, 0f));
+                            Instantiate(gameOverObject, new Vector3(0f, 0f, 25f), Quaternion.identity);
                         }
                     }
                 }
@@ -76,7 +76,7 @@ public class DestroyOffScreen : MonoBehaviour
                 // edge plus 1 unit, at the crate's x.
                 bpFx.transform.position = Camera.main.ScreenToWorldPoint(screenPosition);
 
-                Instantiate(bpFx, new Vector3(x, bpFx.transform.position.y+1f, 0f), Quaternion.Euler(0f, 0f, 0f));
+                Instantiate(bpFx, new Vector3(x, bpFx.transform.position.y+1f, 0f), Quaternion.identity);
             }
             else if (gameObject.tag == "WoodCrates" && GameState.Instance.getLevel() != Scenes.MainMenu.ToString())
             {

@@ -85,7 +85,7 @@ public class Level : MonoBehaviour {
 			GameObject levelComplete = (GameObject) Resources.Load("pfLevelComplete");
 			// Sets the order on the loaded prefab asset, so every later instance inherits it.
 			levelComplete.GetComponent<Renderer>().sortingOrder = 50;
-			Instantiate(levelComplete, new Vector3(0f, 0f, 0f), Quaternion.Euler (0f, 0f, 0f));
+			Instantiate(levelComplete, Vector3.zero, Quaternion.identity);
 		}
 	}
 

@@ -43,7 +43,6 @@ public class RateAnimEvents : MonoBehaviour {
 		GameObject go = Resources.Load("Effects/pfBonusPoints") as GameObject;
 		// Changes the loaded prefab asset, so later instances share order 55.
 		go.GetComponent<Renderer>().sortingOrder = 55;
-		Vector3 pos = transform.position;
-		Instantiate(go, pos, Quaternion.Euler (0f, 0f, 0f));
+		Instantiate(go, transform.position, Quaternion.identity);
 	}
 }
