@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 8 to 11 and 15 of JOBS.md: playing a level, its panels and its effects.
+// Playing a level, its panels and its effects.
 public class LevelTests
 {
     static string Text(string name) => Game.Find(name).GetComponent<GUIText>()?.text ?? Game.Find(name).GetComponent<Text>().text;

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 7 and 12 to 14 of JOBS.md: the start and the menu scenes.
+// The start and the menu scenes.
 public class MenuTests
 {
     static GameObject[] Crates() => GameObject.FindGameObjectsWithTag("WoodCrates").Concat(GameObject.FindGameObjectsWithTag("NukeCrates")).ToArray();
